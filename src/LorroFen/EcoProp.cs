@@ -1,5 +1,4 @@
 using System;
-using LorroFen.Properties;
 
 namespace LorroFen
 {

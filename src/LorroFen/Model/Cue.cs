@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System;
 
-using SharedResources.StaticCueData;
+using static SharedResources.StaticCueData;
 
 // ReSharper disable once CheckNamespace
 namespace LorroFen.Model
