@@ -18,7 +18,7 @@ namespace LorroFen
         /// Because this path is absolute, Path.Combine in GetLibraryFolder returns it unchanged, so
         /// every method here reads and writes this one folder.
         /// </summary>
-        static string STR_SettingsPath = @"C:\Galritra\GalritraLayers";
+        static string STR_SettingsPath = Path.Combine(new DirectoryInfo(Utils.SystemDirectory).Root.Name, EcoProp.ParentDirLocation, EcoProp.GalritraUserDefinedLayers);
         public const string STR_DefaultLayer = "Default Master";
         const string STR_RootName = "Layers";
         List<LayerLibItem> ItemList
@@ -164,7 +164,7 @@ namespace LorroFen
             {
                 // The parent folder is placed on the drive that holds the Windows system
                 // directory.
-                var curDrive = new DirectoryInfo(Environment.SystemDirectory);
+                var curDrive = new DirectoryInfo(Utils.SystemDirectory);
                 // get drive of the operating system 
                 folder = Path.Combine(curDrive.Root.Name, EcoProp.ParentDirLocation);
                 if (!Directory.Exists(folder))

@@ -329,9 +329,9 @@ namespace LorroFen
             // int.Parse throws if the text after the first character is not a number.
             int chanNo = int.Parse(requestedChannel.Substring(1));
             int selected;
-            // The entry is found by SelectedChannelNo and MyChannelType. If nothing matches, null
-            // is returned.
-            if ((selected = _SelectedItems.FindIndex(x => x.ChannelNo == SelectedChannelNo && x.ChannelType == MyChannelType)) >= 0)
+            // The entry is found by the requested channel's number and type. If nothing matches,
+            // null is returned.
+            if ((selected = _SelectedItems.FindIndex(x => x.ChannelNo == chanNo && x.ChannelType == chanType)) >= 0)
             {
                 int numParams = (_SelectedItems[selected].ParamsList != null) ?
                     _SelectedItems[selected].ParamsList.Count() : 0;

@@ -96,7 +96,7 @@ namespace LorroFen
             get
             {
                 string retVal = null;
-                DirectoryInfo sysDirInfo = new DirectoryInfo(Environment.SystemDirectory);
+                DirectoryInfo sysDirInfo = new DirectoryInfo(SharedResources.Utils.SystemDirectory);
                 string root = System.IO.Path.Combine(sysDirInfo.Root.Name, EcoProp.ParentDirLocation);
                 if (Directory.Exists(root))
                 {
@@ -122,7 +122,7 @@ namespace LorroFen
 
             try
             {
-                DirectoryInfo sysDirInfo = new DirectoryInfo(Environment.SystemDirectory);
+                DirectoryInfo sysDirInfo = new DirectoryInfo(SharedResources.Utils.SystemDirectory);
                 string path = System.IO.Path.Combine(sysDirInfo.Root.Name, EcoProp.ParentDirLocation);
                 if (!Directory.Exists(path))
                 {
@@ -169,7 +169,7 @@ namespace LorroFen
         /// Builds the reply to a directory listing request. It is the command header with one
         /// DirItem element added for each item in the list.
         /// </summary>
-        internal XElement CreateDirectoryListing()
+        public XElement CreateDirectoryListing()
         {
             XElement retVal = null;
             try
@@ -257,7 +257,7 @@ namespace LorroFen
                 UpdateDirectoryFile();
                 // This path must match the one built in DeleteEntry, because both come from
                 // GetSettingsFileName.
-                string fullFilePath = System.IO.Path.GetDirectoryName(FullDirectoryPath) + "\\" + GetSettingsFileName(item.Number);
+                string fullFilePath = System.IO.Path.GetDirectoryName(FullDirectoryPath) + Path.DirectorySeparatorChar + GetSettingsFileName(item.Number);
                 CreateSettingsFile(fullFilePath);
                 retVal = item.Number;
             }
@@ -280,7 +280,7 @@ namespace LorroFen
                 SettingsLibItem item = (ItemList.Single(x => x.Number == number));
                 ItemList.Remove(item);
                 UpdateDirectoryFile();
-                string fullFileName = System.IO.Path.GetDirectoryName(FullDirectoryPath) + "\\" + GetSettingsFileName(number);
+                string fullFileName = System.IO.Path.GetDirectoryName(FullDirectoryPath) + Path.DirectorySeparatorChar + GetSettingsFileName(number);
                 File.Delete(fullFileName);
                 bRetVal = true;
             }

@@ -74,7 +74,7 @@ namespace Galritra.Data
 			{
 				// Folders are placed on the root drive of the system directory, so a system
 				// directory of C:\Windows gives C:\ as the base.
-				DirectoryInfo dirRoot = new DirectoryInfo(Environment.SystemDirectory);
+				DirectoryInfo dirRoot = new DirectoryInfo(Utils.SystemDirectory);
 
 				//Check if parent dir also exists 
 				if (!Directory.Exists(Path.Combine(dirRoot.Root.Name, EcoProp.ParentDirLocation)))
@@ -100,7 +100,7 @@ namespace Galritra.Data
 		{
 			try
 			{
-				DirectoryInfo dirRoot = new DirectoryInfo(Environment.SystemDirectory);
+				DirectoryInfo dirRoot = new DirectoryInfo(Utils.SystemDirectory);
 
 				DirectoryInfo diEcoData = new DirectoryInfo(Path.Combine(dirRoot.Root.Name, EcoProp.ParentDirLocation, EcoProp.GalritraProjectsFolder));
 				DirectoryInfo[] diEcoData1 = diEcoData.GetDirectories();
@@ -131,7 +131,7 @@ namespace Galritra.Data
 				// Now create if the folder doesn't exist
 				EnsureProjectFoldersExist();
 
-				DirectoryInfo dirRoot = new DirectoryInfo(Environment.SystemDirectory);
+				DirectoryInfo dirRoot = new DirectoryInfo(Utils.SystemDirectory);
 
 				//Check if default settings exists 
 				string strDefaultSettingsLoc = Path.Combine(dirRoot.Root.ToString(), EcoProp.DefaultSettingsDir);
@@ -162,7 +162,7 @@ namespace Galritra.Data
 				{
 					DirectoryInfo dirSettingsLoc =
 						new DirectoryInfo(
-						Path.Combine(new DirectoryInfo(Environment.SystemDirectory).Root.ToString(), EcoProp.DataLocation,
+						Path.Combine(new DirectoryInfo(Utils.SystemDirectory).Root.ToString(), EcoProp.DataLocation,
 						             settingsLoc));
 					if (dirSettingsLoc.Exists == false)
 					{
@@ -249,7 +249,7 @@ namespace Galritra.Data
 			return bSpecExists;
 		}
 
-		internal bool ModifyCurrentSnapshot(string settingsLoc, string InputChannelName, string node, string variable, string data, StaticCueData.ChannelType channelType)
+		public bool ModifyCurrentSnapshot(string settingsLoc, string InputChannelName, string node, string variable, string data, StaticCueData.ChannelType channelType)
 		{
 			bool bReturn = false;
 			try
@@ -290,7 +290,7 @@ namespace Galritra.Data
 		/// Sets or adds variable under node, or under node/elementName when elementName is given,
 		/// and returns the channels folder whatever the outcome.
 		/// </summary>
-		internal string ModifyEtype(string channelName, string elementName, string node, string variable, string data, StaticCueData.ChannelType channelType)
+		public string ModifyEtype(string channelName, string elementName, string node, string variable, string data, StaticCueData.ChannelType channelType)
 		{
 			Debug.Assert(!(string.IsNullOrEmpty(channelName)), "channelName is null or empty.");
 			Debug.Assert(!(string.IsNullOrEmpty(node)), "node is null or empty.");

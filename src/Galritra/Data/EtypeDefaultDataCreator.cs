@@ -60,7 +60,7 @@ namespace Galritra.Data
 
             try
             {
-                string drive = new DirectoryInfo(Environment.SystemDirectory).Root.ToString();
+                string drive = new DirectoryInfo(Utils.SystemDirectory).Root.ToString();
                 DirectoryInfo cueLocation = null;
 
                 string activeOrSelectedLocation = string.Empty;
@@ -105,7 +105,7 @@ namespace Galritra.Data
                         // number, e.g. "Cue7" gives 7. A matching folder whose suffix is not an
                         // integer, such as "CueOld", makes Convert.ToInt32 throw, and the whole
                         // method then logs and returns null.
-                        cueNumbers.Add(Convert.ToInt32(dir.Split(@"\"[0]).Last().Replace(cueFolder, "")));
+                        cueNumbers.Add(Convert.ToInt32(dir.Split(Path.DirectorySeparatorChar).Last().Replace(cueFolder, "")));
                     }
                     // Uses the highest existing number plus one, not the count, so gaps do not
                     // cause collisions. For example, folders Cue1, Cue2 and Cue5 give Cue6.
