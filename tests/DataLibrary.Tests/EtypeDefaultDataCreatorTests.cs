@@ -36,6 +36,7 @@ namespace DataLibrary.Tests
         {
             Directory.CreateDirectory(Path.Combine(ShowFolder, "Settings_7"));
             Directory.CreateDirectory(Path.Combine(ShowFolder, "Settings_2"));
+            Directory.CreateDirectory(Path.Combine(ShowFolder, "Settings_Old"));
             Assert.Equal("Settings_8", EtypeDefaultDataCreator.SetFolderStruct("Settings_").Name);
 
             EcoProp.ActiveOrSelectedSw = EcoProp.ActiveOrSelected.Selected;

@@ -116,12 +116,14 @@ namespace Galritra.Data
 
 		/// <summary>
 		/// Resolves the cue for one channel, creating the default settings folder and a keyboard
-		/// entry file on first use, then takes the document from the cache or from disk.
+		/// entry file on first use, then takes the document from the cache or from disk. Returns
+		/// false when no document could be made current.
 		/// </summary>
 		private bool LoadEtype(string settingsLoc, string channelName, StaticCueData.ChannelType channelType)
 		{
 			Debug.Assert(!(string.IsNullOrEmpty(channelName)), "channelName is null or empty.");
 
+			bool bLoaded = false;
 			try
 			{
 				// A new default creator is made on every load, replacing any ChannelsDir set
@@ -219,6 +221,7 @@ namespace Galritra.Data
 						}
 						this.CurrentXmlElement = xmlRead;
 					}
+					bLoaded = this.CurrentXmlElement != null;
 				}
 			}
 			catch (Exception exgen)
@@ -226,9 +229,7 @@ namespace Galritra.Data
 				Logger.Write(string.Format(CultureInfo.InvariantCulture, "Unexpected exception in method: '{0}', Line: {1}, message: '{2}'.", System.Reflection.MethodBase.GetCurrentMethod().Name, ExceptionHelper.GetExceptionLine(exgen), exgen.ToString()));
 				Logger.Write(string.Format(CultureInfo.InvariantCulture, "Unexpected Error processing {0} ", EcoProp.CueFileNmePrefix + channelName + EtypeDataCreator.STR_Xml), EcoProp.ProcessName);
 			}
-			// Always returns true, even after an exception was logged, so callers cannot detect a
-			// failed load from the result.
-			return true;
+			return bLoaded;
 		}
 
 		private bool CheckGetXmlFile(string xmlFilename, out XElement xmlElement)
@@ -254,11 +255,12 @@ namespace Galritra.Data
 			bool bReturn = false;
 			try
 			{
-				// Loading happens once per raised flag; the flag is cleared even if the load
-				// failed, so later edits reuse whatever element is current.
+				// Loading happens once per raised flag; after a failed load the flag stays raised
+				// and nothing is changed.
 				if (this.EtypeLoadFlag)
 				{
-					this.LoadEtype(settingsLoc, InputChannelName, channelType);
+					if (!this.LoadEtype(settingsLoc, InputChannelName, channelType))
+						return bReturn;
 					this.EtypeLoadFlag = false;
 				}
 
@@ -288,7 +290,8 @@ namespace Galritra.Data
 
 		/// <summary>
 		/// Sets or adds variable under node, or under node/elementName when elementName is given,
-		/// and returns the channels folder whatever the outcome.
+		/// and returns the channels folder whatever the outcome. After a failed load the load flag
+		/// stays raised and nothing is changed.
 		/// </summary>
 		public string ModifyEtype(string channelName, string elementName, string node, string variable, string data, StaticCueData.ChannelType channelType)
 		{
@@ -307,7 +310,8 @@ namespace Galritra.Data
 
 				if (EtypeLoadFlag)
 				{
-					LoadEtype(this.CurrentCueLocation, channelName, channelType);
+					if (!LoadEtype(this.CurrentCueLocation, channelName, channelType))
+						return this.DefaultCreator.ChannelsDir?.FullName;
 					EtypeLoadFlag = false;
 				}
 
@@ -331,10 +335,10 @@ namespace Galritra.Data
 
 				// Single() requires exactly one element named searchName below nameElement; none
 				// or a duplicate throws, is logged, and the value is not written.
-				if (nameElement.Descendants(searchName).Select(elem => elem.Descendants(variable).Any()).Single())
+				if (nameElement.Descendants(searchName).Select(elem => elem.Elements(variable).Any()).Single())
 				{
-					// Only the first matching child is written; when variable sits deeper than a
-					// direct child, Element returns null and the write throws into the catch.
+					// Only the first matching child is written; a variable that sits only deeper
+					// than a direct child is added as a direct child below.
 					nameElement.Element(searchName).Element(variable).Value = data;
 				}
 				else

@@ -101,15 +101,16 @@ namespace Galritra.Data
                     List<int> cueNumbers = new List<int>();
                     foreach (string dir in cueFolders)
                     {
-                        // Takes the last path segment and strips the cueFolder prefix to get the
-                        // number, e.g. "Cue7" gives 7. A matching folder whose suffix is not an
-                        // integer, such as "CueOld", makes Convert.ToInt32 throw, and the whole
-                        // method then logs and returns null.
-                        cueNumbers.Add(Convert.ToInt32(dir.Split(Path.DirectorySeparatorChar).Last().Replace(cueFolder, "")));
+                        // Takes the last path segment and strips the cueFolder prefix, whatever
+                        // its letter case, to get the number, e.g. "Cue7" gives 7. A matching
+                        // folder whose suffix is not an integer, such as "CueOld", is skipped.
+                        int cueNumber;
+                        if (int.TryParse(dir.Split(Path.DirectorySeparatorChar).Last().Substring(cueFolder.Length), out cueNumber))
+                            cueNumbers.Add(cueNumber);
                     }
                     // Uses the highest existing number plus one, not the count, so gaps do not
                     // cause collisions. For example, folders Cue1, Cue2 and Cue5 give Cue6.
-                    cueLocation = Directory.CreateDirectory(Path.Combine(drive, activeOrSelectedLocation, showActiveOrSelected, $"{cueFolder}{cueNumbers.Max() + 1}"));
+                    cueLocation = Directory.CreateDirectory(Path.Combine(drive, activeOrSelectedLocation, showActiveOrSelected, $"{cueFolder}{cueNumbers.DefaultIfEmpty().Max() + 1}"));
                 }
 
                 Debug.Assert(cueLocation != null, "Could not create cue folder!");
