@@ -248,6 +248,7 @@ namespace LorroFen
             {
                 // Any failure is logged and null is returned, so callers must handle a null
                 // element.
+                cueXml = null;
                 Logger.Write(string.Format("Unexpected exception in method: '{0}', Line: {1}, message: '{2}'.",
                     MethodBase.GetCurrentMethod().Name, ExceptionHelper.GetExceptionLine(ex), ex.ToString()));
             }
@@ -289,10 +290,10 @@ namespace LorroFen
 
                         foreach (XElement ele in entries)
                         {
-                            // GetCueEvent returns null for an event it cannot parse, and that null
-                            // is still added to the list.
+                            // GetCueEvent returns null for an event it cannot parse, and that
+                            // event is left out of the list.
                             CueEvent myEvent = GetCueEvent(ele);
-                            myList.Add(myEvent);
+                            if (myEvent != null) myList.Add(myEvent);
                         }
                     }
                 }

@@ -57,6 +57,7 @@ namespace LorroFen
             if ((rkey = Registry.CurrentUser.OpenSubKey(CDC_Globals.CDC_Strings.STR_CDC_InfoKey, true)) != null)
             {
                 string consoleTyp = (string)rkey.GetValue(CDC_Globals.CDC_Strings.STR_CDC_ConsoleType);
+                rkey.Close();
                 if (consoleTyp == "CDC5-16 Single PC")
                 {
                     ISCDC5 = true;
@@ -207,6 +208,7 @@ namespace LorroFen
             if ((rkey = Registry.CurrentUser.OpenSubKey(CDC_Globals.CDC_Strings.STR_CDC_InfoKey, true)) != null)
             {
                 string consoleTyp = (string)rkey.GetValue(CDC_Globals.CDC_Strings.STR_CDC_ConsoleType);
+                rkey.Close();
                 if (consoleTyp == "CDC5-16 Single PC")
                 {
                     typ = 0;  // Main
@@ -251,9 +253,9 @@ namespace LorroFen
                 {
                     writeflag = IsFileLocked(currentFile, out globalwritepermiss);
                     // When the lock check fails for another reason, the scan stops and returns the
-                    // number of the last file read, not the highest.
+                    // highest number read so far.
                     if (globalwritepermiss)
-                        return fileitemnumber;
+                        return highest;
                 }
 
                 System.IO.StreamReader fstream = new System.IO.StreamReader(currentFile);
@@ -323,7 +325,7 @@ namespace LorroFen
         }
         /// <summary>
         /// Rewrites the file only if a layer loaded by FindCurrentLayers has the same FileName.
-        /// Otherwise nothing is saved. Active is always written as false.
+        /// Otherwise nothing is saved. Active is written as the layer given holds it.
         /// </summary>
         public void UpdateLayer(LayerLibItem MyLayer)
         {
@@ -336,7 +338,7 @@ namespace LorroFen
                         XDocument myLayer = new XDocument();
                         XElement layer = new XElement(STR_RootName);
                         layer.Add(new XAttribute("Type", (int)MyLayer.Type));
-                        layer.Add(new XAttribute("Active", false));
+                        layer.Add(new XAttribute("Active", MyLayer.Active));
                         layer.Add(new XAttribute("Name", MyLayer.Name));
                         layer.Add(new XAttribute("Colour", MyLayer.Colour));
                         layer.Add(new XAttribute("Number", MyLayer.Number));
@@ -383,10 +385,9 @@ namespace LorroFen
                     while (writeflag)
                     {
                         writeflag = IsFileLocked(currentFile, out globalwritepermiss);
-                        // Returns true when a file cannot be checked, even though nothing was
-                        // deleted.
+                        // Returns false when a file cannot be checked, since nothing was deleted.
                         if (globalwritepermiss)
-                            return true;
+                            return false;
                     }
 
                     System.IO.StreamReader sr = new System.IO.StreamReader(currentFile);
@@ -602,7 +603,8 @@ namespace LorroFen
                             MakeLayerDeActive(temp);
                         }
                     }
-                    newItem.Active = Convert.ToBoolean(myLayer.Root.Attribute("Active").Value);
+                    // The files were changed above, not myLayer: only the default layer is active.
+                    newItem.Active = temp == STR_DefaultLayer;
                     CheckCurrentLayersNumbers();
                 }
                 newItem.FileName = myLayer.Root.Attribute("FileName").Value;

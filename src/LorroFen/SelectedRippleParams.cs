@@ -202,7 +202,8 @@ namespace LorroFen
     
             // Except gives set semantics, so duplicates in the partner list are also collapsed to
             // one.
-            remainingParams = linkedItemParameters.Except(_InputLinkedCopyParams.ToList<SelectableParams>()).ToList();
+            remainingParams = linkedItemParameters.Except((MyChannelType == StaticCueData.ChannelType.Input ?
+                _InputLinkedCopyParams : _OutputLinkedCopyParams).ToList<SelectableParams>()).ToList();
 
             return remainingParams;
         }
@@ -577,7 +578,8 @@ namespace LorroFen
                                             };
 
         /// <summary>
-        /// This is the set copied to a linked output partner.
+        /// This is the set copied to a linked output partner. It is also the set taken off the
+        /// partner when the selection is empty.
         /// </summary>
         static SelectableParams[] _OutputLinkedCopyParams = {
 

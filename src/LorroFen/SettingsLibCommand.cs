@@ -241,7 +241,10 @@ namespace LorroFen
                 }
             }
             catch (Exception ex)
-            { Logger.Write(String.Format("Unexpected exception in method: '{0}', Line: {1}, message: '{2}'.", System.Reflection.MethodInfo.GetCurrentMethod().Name, SharedResources.ExceptionHelper.GetExceptionLine(ex), ex.ToString())); }
+            {
+                xCommand = null;
+                Logger.Write(String.Format("Unexpected exception in method: '{0}', Line: {1}, message: '{2}'.", System.Reflection.MethodInfo.GetCurrentMethod().Name, SharedResources.ExceptionHelper.GetExceptionLine(ex), ex.ToString()));
+            }
 
             return xCommand;
         }

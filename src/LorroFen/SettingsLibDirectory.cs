@@ -59,15 +59,15 @@ namespace LorroFen
                 {
                     x = XElement.Load(FullDirectoryPath);
                 }
-                // Each item needs a Number attribute and a Name element; a missing Description
-                // reads as empty and a missing Locked reads as false.
+                // Each item needs a Number attribute; a missing Name or Description reads as empty
+                // and a missing Locked reads as false.
                 IEnumerable<XElement> items = from el in x.Elements() select el;
                 foreach (XElement xItem in items)
                 {
                     SettingsLibItem item = new SettingsLibItem()
                     {
                         Number = Int32.Parse(xItem.Attribute(STR_Number).Value, CultureInfo.InvariantCulture),
-                        Name = xItem.Element(STR_Name).Value,
+                        Name = xItem.Element(STR_Name) != null ? xItem.Element(STR_Name).Value : String.Empty,
                         Description = xItem.Element(STR_Description) != null ? xItem.Element(STR_Description).Value: String.Empty,
                         Locked = xItem.Element(STR_Locked) != null ? Convert.ToBoolean(xItem.Element(STR_Locked).Value) : false,
                     };
@@ -207,7 +207,10 @@ namespace LorroFen
                 retVal.Save(FullDirectoryPath, SaveOptions.OmitDuplicateNamespaces);
             }
             catch (Exception ex)
-            { Logger.Write(String.Format("Unexpected exception in method: '{0}', Line: {1}, message: '{2}'.", System.Reflection.MethodInfo.GetCurrentMethod().Name, SharedResources.ExceptionHelper.GetExceptionLine(ex), ex.ToString())); }
+            {
+                Logger.Write(String.Format("Unexpected exception in method: '{0}', Line: {1}, message: '{2}'.", System.Reflection.MethodInfo.GetCurrentMethod().Name, SharedResources.ExceptionHelper.GetExceptionLine(ex), ex.ToString()));
+                throw;
+            }
         }
 
         private XElement GetDirectoryTemplate(SettingsLibItem.Types type)
@@ -238,8 +241,7 @@ namespace LorroFen
 
         /// <summary>
         /// The number is used up before any file is written, so a failed save still advances
-        /// NextNumber. It returns -1 only when an exception escapes, and a failed file write is
-        /// logged inside the helpers without reaching this method.
+        /// NextNumber. It returns -1 when an exception escapes, a failed file write included.
         /// </summary>
         public int AddEntry(String name, String description)
         {
@@ -347,7 +349,10 @@ namespace LorroFen
                 xSettingsDirectory.Save(fullFileName);
             }
             catch (Exception ex)
-            { Logger.Write(String.Format("Unexpected exception in method: '{0}', Line: {1}, message: '{2}'.", System.Reflection.MethodInfo.GetCurrentMethod().Name, SharedResources.ExceptionHelper.GetExceptionLine(ex), ex.ToString())); }
+            {
+                Logger.Write(String.Format("Unexpected exception in method: '{0}', Line: {1}, message: '{2}'.", System.Reflection.MethodInfo.GetCurrentMethod().Name, SharedResources.ExceptionHelper.GetExceptionLine(ex), ex.ToString()));
+                throw;
+            }
         }
 
         private void ItemListToXML(XElement xEnclosingElement)
@@ -384,9 +389,9 @@ namespace LorroFen
         }
 
         /// <summary>
-        /// Reads a DirItem element in the same way the constructor does. If it returns false, the
-        /// out values keep -1, empty strings and false, unless a later field was the one that
-        /// failed.
+        /// Reads a DirItem element as the constructor does, except that a missing Name fails. If it
+        /// returns false, the out values keep -1, empty strings and false, unless a later field was
+        /// the one that failed.
         /// </summary>
         public static bool GetListItemFromXML(XElement xListItem, out int number, out string name, out string description, out bool lockedflag)
         {

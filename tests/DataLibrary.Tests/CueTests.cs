@@ -40,6 +40,9 @@ namespace DataLibrary.Tests
             CueFilterSelection filter = Assert.Single(read.FilterSelectionList);
             Assert.Equal(0x8000000000000001, filter.Type);
             Assert.Equal(new byte[] { 1, 0, 1, 1 }, filter.Selection);
+
+            read.EventList.Add(null);
+            Assert.Null(read.GetCueDescriptorAsXml());
         }
 
         [Fact]
@@ -55,6 +58,16 @@ namespace DataLibrary.Tests
             Assert.Equal(10, new CueDescriptor(stored(new byte[10])).AutoFadeChannels.Length);
             Assert.Null(new CueDescriptor(stored(new byte[] { 1 })).EventList);
 
+            XElement badEvent = stored(new byte[] { 1 });
+            badEvent.Element("ElementList").Add(new XElement("CueEventList", new XElement("CueEvent", new XAttribute("Code", "0x00a")), new XElement("CueEvent", new XAttribute("Code", "zz"))));
+            CueDescriptor withBadEvent = new CueDescriptor(badEvent);
+            Assert.Equal(10u, Assert.Single(withBadEvent.EventList).Code);
+            Assert.Single(withBadEvent.GetCueDescriptorAsXml().Element("ElementList").Element("CueEventList").Elements("CueEvent"));
+
+            XElement noReference = stored(new byte[] { 1 });
+            noReference.Element("Reference").Remove();
+            Assert.Equal("", new CueDescriptor(noReference).Reference);
+
             XElement noValid = stored(new byte[] { 1 });
             noValid.Attribute("Valid").Remove();
             Assert.ThrowsAny<Exception>(() => new CueDescriptor(noValid));
@@ -63,6 +76,8 @@ namespace DataLibrary.Tests
         [Fact]
         public void Cue_MissingFields_GiveTheirErrorCodes()
         {
+            EcoProp.ProjectActiveLocation = "Galritra/Projects/Demo";
+            EcoProp.ShowActiveName = "Show1";
             Cue cue = new Cue { Number = "1", Name = "Intro", Time = "00:01", Reference = "Cue1.xml" };
             IDataErrorInfo info = cue;
             Assert.True(cue.IsValid);

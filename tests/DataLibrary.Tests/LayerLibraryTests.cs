@@ -88,6 +88,9 @@ namespace DataLibrary.Tests
             XElement written = ReadLayer("UserLayer_01.xml");
             Assert.Equal("7", written.Attribute("Colour").Value);
             Assert.Equal("Piano", written.Element("item0").Attribute("Name").Value);
+
+            library.UpdateLayer(library.FindCurrentLayers().Single(layer => layer.Name == LayerLibrary.STR_DefaultLayer));
+            Assert.Equal("true", ReadLayer("UserLayer_0.xml").Attribute("Active").Value);
         }
 
         [Fact]
@@ -114,7 +117,7 @@ namespace DataLibrary.Tests
             imported.Attribute("Type").Value = "0";
             imported.Save(LayerFile("UserLayer_0.xml"));
 
-            library.FindCurrentLayers(true);
+            Assert.Equal(new[] { true, false }, library.FindCurrentLayers(true).OrderBy(layer => layer.Number).Select(layer => layer.Active));
 
             LayerLibItem[] layers = library.FindCurrentLayers().OrderBy(layer => layer.Number).ToArray();
             Assert.Equal(new[] { true, false }, layers.Select(layer => layer.Active));

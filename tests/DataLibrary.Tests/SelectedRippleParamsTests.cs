@@ -72,6 +72,12 @@ namespace DataLibrary.Tests
 
             Assert.Equal(new byte[] { 1, 0, 5 }, ripple.GetSelectedChannels());
             Assert.Equal(new byte[] { 1, 3 }, ripple.GetSelectedItems4Channel("I5"));
+
+            SelectedRippleParams outputs = new SelectedRippleParams { NumberOfMixChannels = 8, IsSelectedChannelLinked = true };
+            Select(outputs, ChannelType.Output, 9, SelectableParams.Op_Fader);
+            Assert.Equal(new byte[] { 0, 2, 9, 10 }, outputs.GetSelectedChannels());
+            Select(outputs, ChannelType.Output, 9);
+            Assert.Equal(new byte[] { 0, 0 }, outputs.GetSelectedChannels());
         }
 
         [Fact]

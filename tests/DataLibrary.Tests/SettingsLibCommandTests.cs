@@ -23,6 +23,8 @@ namespace DataLibrary.Tests
             SettingsLibCommand rename = new SettingsLibCommand { CommandType = SettingsCommand.RENAME_ITEM, SettingsType = SettingsLibItem.Types.SETTINGS_EQ, ItemNumber = 4, Name = "Hall", Description = "Long" };
             Assert.Equal("<Message MsgType=\"RENAME_ITEM\" Type=\"SETTINGS_EQ\"><CMD ItemNo=\"4\" Name=\"Hall\" Description=\"Long\" /></Message>",
                 rename.GenerateXmlCommand().ToString(SaveOptions.DisableFormatting));
+            rename.Name = null;
+            Assert.Null(rename.GenerateXmlCommand());
         }
 
         [Fact]

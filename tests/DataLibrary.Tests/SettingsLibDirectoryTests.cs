@@ -57,6 +57,16 @@ namespace DataLibrary.Tests
             Assert.Equal(new[] { "1 Room Short False", "2 Echo  True" }, Listing(loaded));
             Assert.True(loaded.DeleteEntry(2));
             Assert.Equal(3, loaded.AddEntry("Spring", ""));
+
+            XElement directory = XElement.Load(loaded.FullDirectoryPath);
+            directory.Element("DirItem").Element("Name").Remove();
+            directory.Save(loaded.FullDirectoryPath);
+            SettingsLibDirectory noName = new SettingsLibDirectory(SettingsLibItem.Types.SETTINGS_FX, "FX");
+            Assert.Equal(new[] { "1  Short False", "3 Spring  False" }, Listing(noName));
+            Assert.Equal(4, noName.AddEntry("Gate", ""));
+
+            using (File.Open(noName.FullDirectoryPath, FileMode.Open, FileAccess.Read, FileShare.None))
+                Assert.False(noName.RenameEntry(3, "Reverse", ""));
         }
 
         [Fact]

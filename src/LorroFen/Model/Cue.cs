@@ -29,9 +29,10 @@ namespace LorroFen.Model
 			}
 			set
 			{
-			    // The stored value is always the combined path, so reading Reference returns more
-			    // than was assigned. Assigning a stored path again would nest it a second time.
-			    _Reference = Path.Combine( EcoProp.ProjectActiveLocation, EcoProp.ShowActiveName, value );
+			    // The stored value is the combined path, so reading Reference returns more than was
+			    // assigned. Assigning a stored path again would nest it a second time. A missing value
+			    // is kept as it is, so the missing-reference check still sees it.
+			    _Reference = IsStringMissing( value ) ? value : Path.Combine( EcoProp.ProjectActiveLocation, EcoProp.ShowActiveName, value );
 			}
 		}
 		public bool IsLocked { get; set; }
