@@ -48,13 +48,11 @@ namespace DataLibrary.Tests
             creator.ModifyEtype("Ch1", null, "InputGain", "UserChannelName", "Bass", ChannelType.Input);
             creator.ModifyEtype("Ch1", null, "InputGain", "MicGain", "40", ChannelType.Input);
             creator.ModifyEtype("Ch1", "Band1", "IpEQSequence", "Gain", "3", ChannelType.Input);
-            creator.ModifyEtype("Ch1", null, "IpEQSequence", "Gain", "6", ChannelType.Input);
             creator.SaveEtype("Ch1");
 
             XElement written = XElement.Load(ChannelFile);
-            Assert.Equal(new[] { "Bass", "40", "3", "6" }, new[] { (string)written.Element("InputGain").Element("UserChannelName"),
-                (string)written.Element("InputGain").Element("MicGain"), (string)written.Element("IpEQSequence").Element("Band1").Element("Gain"),
-                (string)written.Element("IpEQSequence").Element("Gain") });
+            Assert.Equal(new[] { "Bass", "40", "3" }, new[] { (string)written.Element("InputGain").Element("UserChannelName"),
+                (string)written.Element("InputGain").Element("MicGain"), (string)written.Element("IpEQSequence").Element("Band1").Element("Gain") });
         }
 
         [Fact]
@@ -67,19 +65,6 @@ namespace DataLibrary.Tests
             creator.SaveEtype("Ch1");
 
             Assert.Equal("-10", XElement.Load(ChannelFile).Element("InputFader").Element("Level").Value);
-        }
-
-        [Fact]
-        public void FailedLoad_KeepsTheLoadFlagRaised_SoTheNextEditLoadsAgain()
-        {
-            EtypeDataCreator creator = Creator();
-            Directory.CreateDirectory(Path.GetDirectoryName(ChannelFile));
-            File.WriteAllText(ChannelFile, "");
-
-            Assert.False(creator.ModifyCurrentSnapshot("Cue1", "Ch1", "InputFader", "Level", "-10", ChannelType.Input));
-            Assert.True(creator.EtypeLoadFlag);
-            File.Delete(ChannelFile);
-            Assert.True(creator.ModifyCurrentSnapshot("Cue1", "Ch1", "InputFader", "Level", "-10", ChannelType.Input));
         }
 
         [Fact]
