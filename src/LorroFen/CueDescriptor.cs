@@ -340,7 +340,7 @@ namespace LorroFen
                         // need to get the 'Type' as an ulong (64 bit number )
                         XAttribute attribute = ele.Attribute("Type");
                         if (attribute != null)
-                            myFilter.Type = Convert.ToUInt64(attribute.Value.ToString(CultureInfo.InvariantCulture.NumberFormat), 16);
+                            myFilter.Type = Convert.ToUInt64(attribute.Value, 16);
 
                         myList.Add(myFilter);
                     }
@@ -373,16 +373,16 @@ namespace LorroFen
 
                 XAttribute attribute;
                 if ( (attribute = xmlCueEventEl.Attribute("Code")) != null )
-                    myCueEvent.Code = Convert.ToUInt32(attribute.Value.ToString(CultureInfo.InvariantCulture.NumberFormat), 16);
+                    myCueEvent.Code = Convert.ToUInt32(attribute.Value, 16);
 
                 if ((attribute = xmlCueEventEl.Attribute("Channel")) != null)
-                    myCueEvent.ChannelNo = Convert.ToInt32(attribute.Value.ToString(CultureInfo.InvariantCulture.NumberFormat));
+                    myCueEvent.ChannelNo = Convert.ToInt32(attribute.Value);
 
                 if ((attribute = xmlCueEventEl.Attribute("Param1")) != null)
-                    myCueEvent.Parameter1 = Convert.ToUInt32(attribute.Value.ToString(CultureInfo.InvariantCulture.NumberFormat));
+                    myCueEvent.Parameter1 = Convert.ToUInt32(attribute.Value);
 
                 if ((attribute = xmlCueEventEl.Attribute("Param2")) != null)
-                    myCueEvent.Parameter2 = Convert.ToUInt32(attribute.Value.ToString(CultureInfo.InvariantCulture.NumberFormat));
+                    myCueEvent.Parameter2 = Convert.ToUInt32(attribute.Value);
 
             }
 

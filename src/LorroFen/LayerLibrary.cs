@@ -223,10 +223,10 @@ namespace LorroFen
             layer.Add(new XAttribute("FileName", filename));
             layer.Add(new XAttribute("OnLeftSide", true));
             layer.Add(new XAttribute("IsonLeftScreen", true));
-            layer.Add(new XElement(Convert.ToString("item0"), new XAttribute("Type", 3), new XAttribute("Name", "Phones"), new XAttribute("Number", 8)));
-            layer.Add(new XElement(Convert.ToString("item1"), new XAttribute("Type", 3), new XAttribute("Name", "Monitor LR"), new XAttribute("Number", 9)));
-            layer.Add(new XElement(Convert.ToString("item2"), new XAttribute("Type", 3), new XAttribute("Name", "Wedge"), new XAttribute("Number", 5)));
-            layer.Add(new XElement(Convert.ToString("item3"), new XAttribute("Type", 3), new XAttribute("Name", "LCR"), new XAttribute("Number", 11)));
+            layer.Add(new XElement("item0", new XAttribute("Type", 3), new XAttribute("Name", "Phones"), new XAttribute("Number", 8)));
+            layer.Add(new XElement("item1", new XAttribute("Type", 3), new XAttribute("Name", "Monitor LR"), new XAttribute("Number", 9)));
+            layer.Add(new XElement("item2", new XAttribute("Type", 3), new XAttribute("Name", "Wedge"), new XAttribute("Number", 5)));
+            layer.Add(new XElement("item3", new XAttribute("Type", 3), new XAttribute("Name", "LCR"), new XAttribute("Number", 11)));
             myLayer.Add(layer);
             myLayer.Save(filename);
         }
@@ -310,7 +310,7 @@ namespace LorroFen
                 // must hold at least that many entries.
                 for (int i = 0; i < MyLayer.MaxitemCount; i++)
                 {
-                    layer.Add(new XElement(Convert.ToString("item" + i.ToString()),
+                    layer.Add(new XElement("item" + i.ToString(),
                         new XAttribute("Type", (int)MyLayer.LayeritemList[i].Type),
                         new XAttribute("Name", MyLayer.LayeritemList[i].Name),
                         new XAttribute("Number", MyLayer.LayeritemList[i].Number)));
@@ -347,7 +347,7 @@ namespace LorroFen
                         layer.Add(new XAttribute("IsonLeftScreen", MyLayer.IsonLeftScreen));
                         for (int i = 0; i < MyLayer.MaxitemCount; i++)
                         {
-                            layer.Add(new XElement(Convert.ToString("item" + i.ToString()),
+                            layer.Add(new XElement("item" + i.ToString(),
                                 new XAttribute("Type", (int)MyLayer.LayeritemList[i].Type),
                                 new XAttribute("Name", MyLayer.LayeritemList[i].Name),
                                 new XAttribute("Number", MyLayer.LayeritemList[i].Number)));
@@ -512,12 +512,12 @@ namespace LorroFen
             catch (IOException)
             {
                 locked = true;
-                Logger.Write(string.Format("User Layer Locked"));
+                Logger.Write("User Layer Locked");
             }
             catch (Exception)
             {
                 otherexception = true;
-                Logger.Write(string.Format("User Layer Failed to Load"));
+                Logger.Write("User Layer Failed to Load");
             }
             finally
             {

@@ -304,9 +304,8 @@ namespace LorroFen
                         , new XAttribute(STR_ChannelType, _SelectedItems[i].ChannelType.ToString()));
                     foreach (SelectableParams param in _SelectedItems[i].ParamsList)
                     {
-                        int tempParam = (int)param;
                         channel.Add(
-                            new XElement(STR_Param, new XAttribute(STR_ParamName, ((SelectableParams)tempParam).ToString())));
+                            new XElement(STR_Param, new XAttribute(STR_ParamName, param.ToString())));
 
                     }
                     Ripple.Add(channel);

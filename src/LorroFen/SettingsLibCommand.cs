@@ -61,7 +61,7 @@ namespace LorroFen
         public SettingsLibCommand(XElement xCommand)
         {
             IsValid = false;
-            string temp = xCommand.Attribute(STR_MsgType).Value.ToString();
+            string temp = xCommand.Attribute(STR_MsgType).Value;
             if (Enum.IsDefined(typeof(SettingsCommand), temp) == false)
                 return;
             else
@@ -261,8 +261,8 @@ namespace LorroFen
             bool bRetVal = false;
             try
             {
-                Name = xCommand.Element(STR_CMD).Attribute(STR_Name).Value.ToString(CultureInfo.InvariantCulture);
-                Description = xCommand.Element(STR_CMD).Attribute(STR_Description).Value.ToString(CultureInfo.InvariantCulture);
+                Name = xCommand.Element(STR_CMD).Attribute(STR_Name).Value;
+                Description = xCommand.Element(STR_CMD).Attribute(STR_Description).Value;
                 bRetVal = true;
             }
             catch (Exception ex)
@@ -289,7 +289,7 @@ namespace LorroFen
             bool bRetVal = false;
             try
             {
-                string temp = xCommand.Element(STR_CMD).Attribute(STR_ChannelType).Value.ToString(CultureInfo.InvariantCulture);
+                string temp = xCommand.Element(STR_CMD).Attribute(STR_ChannelType).Value;
                 ChannelType = (SettingsLibManager.ChannelType)Enum.Parse(typeof(SettingsLibManager.ChannelType), temp);
                 bRetVal = true;
             }
