@@ -72,8 +72,7 @@ namespace LorroFen
             if(CommandType == SettingsCommand.DIR_LISTING)
             {
                 // only a listing command has a direction
-                String strDirection = String.Empty;
-                strDirection = xCommand.Attribute(STR_Direction).Value;
+                String strDirection = xCommand.Attribute(STR_Direction).Value;
                 if (Enum.IsDefined(typeof(Direction), strDirection) == false)
                     return;
                 else

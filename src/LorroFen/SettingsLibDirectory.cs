@@ -152,7 +152,6 @@ namespace LorroFen
             XElement x;
             try
             {
-                x = null;
                 x = GetDirectoryTemplate(Type);
 
                 x.Save(FullDirectoryPath);
@@ -182,7 +181,6 @@ namespace LorroFen
                 };
 
                 retVal = command.GenerateXmlCommand();
-                command = null;
 
                 // a list of all presets, their numbers, names, and descriptions
                 ItemListToXML(retVal);
@@ -202,7 +200,6 @@ namespace LorroFen
                 // list that failed to load would overwrite the stored directory.
                 XElement retVal = new XElement(STR_SettingsLibrary,
                        new XAttribute(STR_Type, Enum.GetName(typeof(SettingsLibItem.Types), Type)));
-                XElement xTemplate = GetDirectoryTemplate(Type);
                 ItemListToXML(retVal);
                 retVal.Save(FullDirectoryPath, SaveOptions.OmitDuplicateNamespaces);
             }
@@ -336,7 +333,6 @@ namespace LorroFen
             {
                 string templateString = string.Empty;
                 string assemblyName = Assembly.GetExecutingAssembly().GetName().Name;
-                string x = Assembly.GetExecutingAssembly().Location;
                 using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(assemblyName + ".SettingsLibrary." + STR_XMLSettingsFile))
                 {
                     Debug.Assert(stream != null, String.Format("Unable to find embedded resource {0}. Check build action and sub-folder location", STR_XMLSettingsFile));
