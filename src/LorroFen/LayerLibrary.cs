@@ -108,7 +108,7 @@ namespace LorroFen
                         {
                             if (ISCDC5)
                             {
-                                if (Convert.ToInt16(myLayer.Root.Attribute("Type").Value) == 1)
+                                if ((LayerLibItem.LayerType)Convert.ToInt16(myLayer.Root.Attribute("Type").Value) == LayerLibItem.LayerType.Control)
                                 {
                                     // is default master is a controller when a CDC5 were here
                                     DeleteLayer(STR_DefaultLayer);
@@ -117,7 +117,7 @@ namespace LorroFen
                             }
                             else
                             {
-                                if (Convert.ToInt16(myLayer.Root.Attribute("Type").Value) == 0)
+                                if ((LayerLibItem.LayerType)Convert.ToInt16(myLayer.Root.Attribute("Type").Value) == LayerLibItem.LayerType.Main)
                                 {
                                     DeleteLayer(STR_DefaultLayer);
                                     CreateDefault(location);
@@ -192,17 +192,15 @@ namespace LorroFen
 
         /// <summary>
         /// Writes the default layer as UserLayer_0.xml with Number 0 and Active true, and
-        /// overwrites any file already there. The four items use Type 3, which is MONITOR in
-        /// Libitem.Types.
+        /// overwrites any file already there.
         /// </summary>
         public void CreateDefault(string liblocation)
         {
             XDocument myLayer = new XDocument();
             string filename = Path.Combine(liblocation, "UserLayer_0.xml");
             XElement layer = new XElement(STR_RootName);
-            // 1 is LayerType.Control and 0 is LayerType.Main. The CDC5-16 console gets Main, and
-            // every other console gets Control.
-            int typ = 1;  // Control
+            // The CDC5-16 console gets Main, and every other console gets Control.
+            int typ = (int)LayerLibItem.LayerType.Control;
 
             RegistryKey rkey;
             if ((rkey = Registry.CurrentUser.OpenSubKey(CDC_Globals.CDC_Strings.STR_CDC_InfoKey, true)) != null)
@@ -211,7 +209,7 @@ namespace LorroFen
                 rkey.Close();
                 if (consoleTyp == "CDC5-16 Single PC")
                 {
-                    typ = 0;  // Main
+                    typ = (int)LayerLibItem.LayerType.Main;
                 }
 
             }
@@ -223,10 +221,10 @@ namespace LorroFen
             layer.Add(new XAttribute("FileName", filename));
             layer.Add(new XAttribute("OnLeftSide", true));
             layer.Add(new XAttribute("IsonLeftScreen", true));
-            layer.Add(new XElement("item0", new XAttribute("Type", 3), new XAttribute("Name", "Phones"), new XAttribute("Number", 8)));
-            layer.Add(new XElement("item1", new XAttribute("Type", 3), new XAttribute("Name", "Monitor LR"), new XAttribute("Number", 9)));
-            layer.Add(new XElement("item2", new XAttribute("Type", 3), new XAttribute("Name", "Wedge"), new XAttribute("Number", 5)));
-            layer.Add(new XElement("item3", new XAttribute("Type", 3), new XAttribute("Name", "LCR"), new XAttribute("Number", 11)));
+            layer.Add(new XElement("item0", new XAttribute("Type", (int)LayerLibItem.Libitem.Types.MONITOR), new XAttribute("Name", "Phones"), new XAttribute("Number", 8)));
+            layer.Add(new XElement("item1", new XAttribute("Type", (int)LayerLibItem.Libitem.Types.MONITOR), new XAttribute("Name", "Monitor LR"), new XAttribute("Number", 9)));
+            layer.Add(new XElement("item2", new XAttribute("Type", (int)LayerLibItem.Libitem.Types.MONITOR), new XAttribute("Name", "Wedge"), new XAttribute("Number", 5)));
+            layer.Add(new XElement("item3", new XAttribute("Type", (int)LayerLibItem.Libitem.Types.MONITOR), new XAttribute("Name", "LCR"), new XAttribute("Number", 11)));
             myLayer.Add(layer);
             myLayer.Save(filename);
         }
@@ -581,7 +579,7 @@ namespace LorroFen
                             if (newItem.Type != LayerLibItem.LayerType.Main)
                             {
                                 newItem.Type = LayerLibItem.LayerType.Main;
-                                myLayer.Root.Attribute("Type").Value = 0.ToString();
+                                myLayer.Root.Attribute("Type").Value = ((int)LayerLibItem.LayerType.Main).ToString();
                                 myLayer.Save(currentFile);
                             }
                         }
@@ -590,7 +588,7 @@ namespace LorroFen
                             if (newItem.Type != LayerLibItem.LayerType.Control)
                             {
                                 newItem.Type = LayerLibItem.LayerType.Control;
-                                myLayer.Root.Attribute("Type").Value = 1.ToString();
+                                myLayer.Root.Attribute("Type").Value = ((int)LayerLibItem.LayerType.Control).ToString();
                                 myLayer.Save(currentFile);
                             }
                         }
