@@ -133,8 +133,8 @@ namespace LorroFen
                 int selected = InitialiseSelectedParameterNode(SelectedChannelNo);
 
                 // ChannelSelection is a struct, so this reads a copy. The new ParamsList assigned
-                // below only reaches the stored entry through the write-back at 128; removing that
-                // line would lose it.
+                // below only reaches the stored entry through the write-back that follows;
+                // removing that line would lose it.
                 tempSelectedChannelParams = _SelectedItems[selected];
                 tempSelectedChannelParams.ParamsList = new List<SelectableParams>();
                 AddSelectedParameters(tempSelectedChannelParams, selectionList);
@@ -363,14 +363,14 @@ namespace LorroFen
         private bool OnlyABSwitches(ChannelSelection channelSelection)
         {
             bool onlyABswitches;
-            var nonABParams = channelSelection.ParamsList.Where(
-                SelectableParams =>
-                    SelectableParams == SelectableParams.Ip_ASettings ||
-                    SelectableParams == SelectableParams.Ip_BSettings ||
-                    SelectableParams == SelectableParams.Ip_ABSettings);
-            // Despite the variable name, this counts the A/B entries. The result is true when
-            // every entry is an A/B switch, including an empty list. A null ParamsList throws.
-            onlyABswitches = nonABParams.Count() == channelSelection.ParamsList.Count() ? true : false;
+            var abParams = channelSelection.ParamsList.Where(
+                param =>
+                    param == SelectableParams.Ip_ASettings ||
+                    param == SelectableParams.Ip_BSettings ||
+                    param == SelectableParams.Ip_ABSettings);
+            // The result is true when every entry is an A/B switch, including an empty list. A
+            // null ParamsList throws.
+            onlyABswitches = abParams.Count() == channelSelection.ParamsList.Count() ? true : false;
             return onlyABswitches;
         }
 

@@ -103,9 +103,9 @@ namespace Galritra.Data
 				DirectoryInfo dirRoot = new DirectoryInfo(Utils.SystemDirectory);
 
 				DirectoryInfo diEcoData = new DirectoryInfo(Path.Combine(dirRoot.Root.Name, EcoProp.ParentDirLocation, EcoProp.GalritraProjectsFolder));
-				DirectoryInfo[] diEcoData1 = diEcoData.GetDirectories();
+				DirectoryInfo[] diProjectFolders = diEcoData.GetDirectories();
 
-				return diEcoData1.Length;
+				return diProjectFolders.Length;
 			}
 			catch (Exception)
 			{
@@ -180,7 +180,7 @@ namespace Galritra.Data
 					// CurrentCueLocation is kept unchanged when the creator returns no file name.
 					if (!(string.IsNullOrEmpty(fileName)))
 						CurrentCueLocation = fileName; //Save the cue location in case it has changed (i.e cue moved from originally default isp)
-					bool bIconentexist = false;
+					bool bFoundInCache = false;
 					// Use cache for cue file loading so as to prevent loading for same file again.
 					var objexist = this._cueDataCache.Get(CurrentCueLocation + channelName, null);
 					try
@@ -190,7 +190,7 @@ namespace Galritra.Data
 							// A cached entry that is not an XDocument makes the cast throw; the
 							// empty catch below then falls back to loading the file from disk.
 							this.CurrentXmlElement = ((XDocument)objexist).Root;
-							bIconentexist = true;
+							bFoundInCache = true;
 
 						}
 					}
@@ -200,7 +200,7 @@ namespace Galritra.Data
 						;
 					}
 
-					if (!bIconentexist)
+					if (!bFoundInCache)
 					{
 						string xmlFilename = Path.Combine(DefaultCreator.ChannelsDir.FullName, EcoProp.CueFileNmePrefix + channelName + EtypeDataCreator.STR_Xml);
 						XElement xmlRead;
